@@ -4,14 +4,9 @@ using System;
 
 namespace Autodesk.AutoCAD.Geometry {
     // The infinite line
-    public class Line2d {
-        readonly Point2d point;
-        readonly Vector2d direction;
-
-        public Line2d(Point2d point, Vector2d direction) {
-            this.point = point;
-            this.direction = direction;
-        }
+    public class Line2d(Point2d point, Vector2d direction) {
+        readonly Point2d point = point;
+        readonly Vector2d direction = direction;
 
         // null when the lines are parallel
         public Point2d[] IntersectWith(Line2d line) {
@@ -25,20 +20,12 @@ namespace Autodesk.AutoCAD.Geometry {
     }
 
     // Runs from point to point + vector
-    public class LineSegment2d {
-        readonly Point2d point;
-        readonly Vector2d vector;
-
-        public LineSegment2d(Point2d point, Vector2d vector) {
-            this.point = point;
-            this.vector = vector;
-        }
-
-        // The infinite line through the midpoint, perpendicular to the segment
+    public class LineSegment2d(Point2d point, Vector2d vector) {
+        // Through the midpoint, perpendicular to the segment
         public Line2d GetBisector() => new Line2d(point.Add(vector * 0.5), new Vector2d(-vector.Y, vector.X));
     }
 
-    // Angles run from the reference vector in the arc's own direction, so EndAngle - StartAngle is the included angle
+    // Angles run from the reference vector in the arc's own direction
     public class CircularArc2d {
         Point2d center;
         Vector2d reference;

@@ -3,16 +3,7 @@
 using System;
 
 namespace Autodesk.AutoCAD.Geometry {
-    public struct Point2d {
-        public Point2d(double x, double y) {
-            X = x;
-            Y = y;
-        }
-
-        public double X { get; }
-
-        public double Y { get; }
-
+    public readonly record struct Point2d(double X, double Y) {
         public static Point2d Origin => new Point2d(0, 0);
 
         public double GetDistanceTo(Point2d point) => (this - point).Length;
@@ -22,16 +13,9 @@ namespace Autodesk.AutoCAD.Geometry {
         internal Point2d Add(Vector2d vector) => new Point2d(X + vector.X, Y + vector.Y);
     }
 
-    public struct Vector2d {
-        public Vector2d(double x, double y) {
-            X = x;
-            Y = y;
-        }
+    public readonly record struct Point3d(double X, double Y, double Z);
 
-        public double X { get; }
-
-        public double Y { get; }
-
+    public readonly record struct Vector2d(double X, double Y) {
         public static Vector2d XAxis => new Vector2d(1, 0);
 
         public static Vector2d YAxis => new Vector2d(0, 1);

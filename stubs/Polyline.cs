@@ -1,11 +1,10 @@
-// Stand-in for AutoCAD's Autodesk.AutoCAD.DatabaseServices.Polyline: a list of vertices, each a point
-// and the bulge of the segment that starts there; widths are not kept.
+// Stand-in for AutoCAD's Autodesk.AutoCAD.DatabaseServices.Polyline: vertices and bulges, no widths.
 using Autodesk.AutoCAD.Geometry;
 
 using System.Collections.Generic;
 
 namespace Autodesk.AutoCAD.DatabaseServices {
-    public class Polyline {
+    public class Polyline : Entity {
         readonly List<(Point2d Point, double Bulge)> vertices = new List<(Point2d Point, double Bulge)>();
 
         public int NumberOfVertices => vertices.Count;

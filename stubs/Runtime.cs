@@ -1,4 +1,6 @@
 // Stand-in for AutoCAD's Autodesk.AutoCAD.Runtime: only the members that CustomCurves calls.
+using System;
+
 namespace Autodesk.AutoCAD.Runtime {
     public enum ErrorStatus {
         OutOfRange
@@ -10,5 +12,15 @@ namespace Autodesk.AutoCAD.Runtime {
         }
 
         public ErrorStatus ErrorStatus { get; }
+    }
+
+    // The host finds a command's method by this name
+    [AttributeUsage(AttributeTargets.Method)]
+    public class CommandMethodAttribute : Attribute {
+        public CommandMethodAttribute(string globalName) {
+            GlobalName = globalName;
+        }
+
+        public string GlobalName { get; }
     }
 }

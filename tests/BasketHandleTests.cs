@@ -55,7 +55,7 @@ namespace CustomCurves {
             return new Point2d(start.X + chord.X / 2 + chord.Y * bulge / 2, start.Y + chord.Y / 2 - chord.X * bulge / 2);
         }
 
-        static void AssertPoint(Point2d expected, Point2d actual) {
+        internal static void AssertPoint(Point2d expected, Point2d actual) {
             Assert.Equal(expected.X, actual.X, 9);
             Assert.Equal(expected.Y, actual.Y, 9);
         }
