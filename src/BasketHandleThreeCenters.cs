@@ -14,14 +14,14 @@ namespace CustomCurves {
 
         // Вычисляет дуги корзины-дуги и линии, по которым проходят дуги
         protected override CircularArc2d[] GetArcs() {
-            double radiusMaxint = width / 2;        // Радиус больших дуг
-            var startPoint = new Point2d(radiusMaxint, 0);      // Точка, где правая дуга пересекает ось X
+            double originRadius = width / 2;        // Радиус больших дуг
+            var startPoint = new Point2d(originRadius, 0);      // Точка, где правая дуга пересекает ось X
 
             // Считаем перпендикуляр, соединяющий точку startPoint с второй дугой
             var endPoint = new Point2d(0, height);      // Точка, где средняя дуга пересекает ось Y
             // The segment runs from the right start point toward the top point, shortened by the
             // difference between the large radius and the height.
-            var midLine = new LineSegment2d(startPoint, (endPoint - startPoint).GetNormal() * (startPoint.GetDistanceTo(endPoint) - (radiusMaxint - height)));
+            var midLine = new LineSegment2d(startPoint, (endPoint - startPoint).GetNormal() * (startPoint.GetDistanceTo(endPoint) - (originRadius - height)));
             var perpendicular = midLine.GetBisector();
 
             // Считаем пересечения перпендикуляра и осей XY. В эти точки будут "вставлены" правая и левая дуги
@@ -34,7 +34,7 @@ namespace CustomCurves {
             var radiusPoint3 = new Point2d(-radiusPoint1.X, radiusPoint1.Y);
 
             // Считаем направление для средней дуги
-            var middleDirection = height > radiusMaxint ? radiusPoint2 - radiusPoint1 : radiusPoint1 - radiusPoint2;
+            var middleDirection = height > originRadius ? radiusPoint2 - radiusPoint1 : radiusPoint1 - radiusPoint2;
 
             // Считаем начальный угол для правой и левой дуг
             var startAngle = Vector2d.XAxis.GetAngleTo(middleDirection);
